@@ -94,31 +94,33 @@ namespace FileSystemContentProviderExample
         /// </summary>
         private void WriteLogEntry(string path, IOOperationType ioType)
         {
-            EventLog log = new EventLog("Application");
-            // WriteEntry registers this source if it does not exist yet, which needs rights the
-            // web process may lack, so the first write can throw and fail the operation that
-            // already succeeded.
-            log.Source = "Telerik RadEditor Image Manager"; //arbitrary event source name
-            switch (ioType)
+            using (EventLog log = new EventLog("Application"))
             {
-                case IOOperationType.FileUploaded:
-                    log.WriteEntry("File uploaded: " + path, EventLogEntryType.Information);
-                    break;
-                case IOOperationType.FileDeleted:
-                    log.WriteEntry("File deleted: " + path, EventLogEntryType.Information);
-                    break;
-                case IOOperationType.DirectoryCreated:
-                    log.WriteEntry("Directory created: " + path, EventLogEntryType.Information);
-                    break;
-                case IOOperationType.DirectoryDeleted:
-                    log.WriteEntry("Directory deleted: " + path, EventLogEntryType.Information);
-                    break;
-                case IOOperationType.DirectoryMoved:
-                    log.WriteEntry("Directory moved: " + path, EventLogEntryType.Information);
-                    break;
-                // Any other value writes nothing.
-                default:
-                    break;
+                // WriteEntry registers this source if it does not exist yet, which needs rights the
+                // web process may lack, so the first write can throw and fail the operation that
+                // already succeeded.
+                log.Source = "Telerik RadEditor Image Manager"; //arbitrary event source name
+                switch (ioType)
+                {
+                    case IOOperationType.FileUploaded:
+                        log.WriteEntry("File uploaded: " + path, EventLogEntryType.Information);
+                        break;
+                    case IOOperationType.FileDeleted:
+                        log.WriteEntry("File deleted: " + path, EventLogEntryType.Information);
+                        break;
+                    case IOOperationType.DirectoryCreated:
+                        log.WriteEntry("Directory created: " + path, EventLogEntryType.Information);
+                        break;
+                    case IOOperationType.DirectoryDeleted:
+                        log.WriteEntry("Directory deleted: " + path, EventLogEntryType.Information);
+                        break;
+                    case IOOperationType.DirectoryMoved:
+                        log.WriteEntry("Directory moved: " + path, EventLogEntryType.Information);
+                        break;
+                    // Any other value writes nothing.
+                    default:
+                        break;
+                }
             }
         }
         #endregion
