@@ -24,7 +24,7 @@ namespace FileSystemContentProviderExample
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
-            ((FileManagerDialogConfiguration)RadEditor1.ImageManager).ContentProviderTypeName = typeof(MyContentProvider).AssemblyQualifiedName;
+            RadEditor1.ImageManager.ContentProviderTypeName = typeof(MyContentProvider).AssemblyQualifiedName;
         }
     }
 
